@@ -232,7 +232,7 @@ namespace Platformer
         private bool isMicrophoneActive = false;
         private bool isMovingRight = false;
         private bool isMovingLeft = false;
-        public string[] keywords = new string[] { "jump", "right", "left", "stop", "switch", "Punch" }; // Define các từ khóa bạn muốn sử dụng
+        public string[] keywords = new string[] { "jump", "right", "left", "stop", "switch", "punch" }; // Define các từ khóa bạn muốn sử dụng
 
         void OnCollisionEnter2D(Collision2D other)
         {

@@ -89,15 +89,24 @@ public class DialogueTests : EngineTest
         ClosesThePanelAndRewinds<AIInter_Chat>(() => Click(1));
     }
 
-    [Fact]
-    public void InterChatLogsAnErrorAndShowsNothingWithoutTextOrSentences()
+    static void LogsAnErrorAndShowsNothingWithoutTextOrSentences<T>() where T : Component, new()
     {
+        Engine.Reset();
         TextMeshProUGUI text = Text();
-        Add<Inter_Chat>(Make("chat"), "textMeshPro", text, "sentences", new string[0]);
+        Add<T>(Make("chat"), "textMeshPro", text, "sentences", new string[0]);
         Assert.Contains("Error: No sentences to display!", Logged(() => Engine.Step()));
         Assert.Equal("", text.text);
-        Add<Inter_Chat>(Make("chat"), "sentences", new[] { "a" });
+        Add<T>(Make("chat"), "sentences", new[] { "a" });
         Assert.Contains("Error: TextMeshPro component not assigned!", Logged(() => Engine.Step()));
+    }
+
+    [Fact]
+    public void ChatsLogAnErrorAndShowNothingWithoutTextOrSentences()
+    {
+        LogsAnErrorAndShowsNothingWithoutTextOrSentences<Inter_Chat>();
+        LogsAnErrorAndShowsNothingWithoutTextOrSentences<AIInter_Chat>();
+        LogsAnErrorAndShowsNothingWithoutTextOrSentences<EndInter_Chat>();
+        LogsAnErrorAndShowsNothingWithoutTextOrSentences<AIEndInter_Chat>();
     }
 
     [Fact]

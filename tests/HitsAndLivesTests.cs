@@ -77,14 +77,17 @@ public class HitsAndLivesTests : EngineTest
     }
 
     [Fact]
-    public void PlayerController2AndPlayerCopyTakeTheSameHit()
+    public void PlayerController2TakesTheSameHit()
     {
         PlayerController2 second = Player<PlayerController2>();
-        Object.Destroy(Hit("Enemy", 0.8f));
+        Hit("Enemy", 0.8f);
         Assert.Equal("X 2", Field<TextMeshProUGUI>(second, "lifeText").text);
         Assert.Equal(-6f, second.GetComponent<Rigidbody2D>().velocity.x);
+    }
 
-        Engine.Reset();
+    [Fact]
+    public void PlayerCopyTakesTheSameHit()
+    {
         PlayerCopy copy = Player<PlayerCopy>();
         Hit("Enemy", -0.8f);
         Assert.Equal("X 2", Field<TextMeshProUGUI>(copy, "lifeText").text);

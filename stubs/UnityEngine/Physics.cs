@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's 2D physics types (Collider2D, BoxCollider2D, Collision2D,
 // Rigidbody2D, Physics2D): overlap tests and contact messages only; bodies are not moved.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -68,18 +67,7 @@ namespace UnityEngine
     {
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius)
         {
-            var found = new List<Collider2D>();
-            foreach (GameObject gameObject in Engine.Objects())
-            {
-                foreach (Collider2D collider in gameObject.components.FindAll(c => c is Collider2D))
-                {
-                    if (gameObject.activeInHierarchy && collider.enabled && !collider.destroyed && collider.Overlaps(point, radius))
-                    {
-                        found.Add(collider);
-                    }
-                }
-            }
-            return found.ToArray();
+            return Engine.Colliders().FindAll(c => c.Overlaps(point, radius)).ToArray();
         }
     }
 }

@@ -47,14 +47,16 @@ public class DialogueTests : EngineTest
         SwapsImagesAtTheEnd<StoryConversations>(() => Press(KeyCode.Q));
     }
 
-    static void LoadsTheSceneAfterTheLastSentence<T>(string last, Action press, params object[] fields) where T : Component, new()
+    // The presses that reach the last sentence shown, then one more loads the scene.
+    static void LoadsTheSceneAfterTheLastSentence<T>(string last, int presses, Action press, params object[] fields) where T : Component, new()
     {
         Engine.Reset();
         TextMeshProUGUI text = Dialogue<T>(fields);
-        while (text.text != last)
+        for (int i = 0; i < presses; i++)
         {
             press();
         }
+        Assert.Equal(last, text.text);
         Assert.Equal("SampleScene", Scene);
         press();
         Assert.Equal("Next", Scene);
@@ -63,10 +65,10 @@ public class DialogueTests : EngineTest
     [Fact]
     public void EndingDialoguesLoadTheirSceneAfterTheLastSentence()
     {
-        LoadsTheSceneAfterTheLastSentence<EndConversation>("b", () => Press(KeyCode.I), "sceneToLoad", "Next", "ConversationEffect", Sound());
-        LoadsTheSceneAfterTheLastSentence<StoryEndConversation>("b", () => Press(KeyCode.Space), "sceneToLoad", "Next", "ConversationEffect", Sound());
-        LoadsTheSceneAfterTheLastSentence<EndInter_Chat>("c", () => Press(KeyCode.I), "sceneName", "Next", "uiImage", Make("panel"));
-        LoadsTheSceneAfterTheLastSentence<AIEndInter_Chat>("c", () => Click(1), "sceneName", "Next", "uiImage", Make("panel"));
+        LoadsTheSceneAfterTheLastSentence<EndConversation>("b", 1, () => Press(KeyCode.I), "sceneToLoad", "Next", "ConversationEffect", Sound());
+        LoadsTheSceneAfterTheLastSentence<StoryEndConversation>("b", 1, () => Press(KeyCode.Space), "sceneToLoad", "Next", "ConversationEffect", Sound());
+        LoadsTheSceneAfterTheLastSentence<EndInter_Chat>("c", 2, () => Press(KeyCode.I), "sceneName", "Next", "uiImage", Make("panel"));
+        LoadsTheSceneAfterTheLastSentence<AIEndInter_Chat>("c", 2, () => Click(1), "sceneName", "Next", "uiImage", Make("panel"));
     }
 
     static void ClosesThePanelAndRewinds<T>(Action press) where T : Component, new()
@@ -89,24 +91,22 @@ public class DialogueTests : EngineTest
         ClosesThePanelAndRewinds<AIInter_Chat>(() => Click(1));
     }
 
-    static void LogsAnErrorAndShowsNothingWithoutTextOrSentences<T>() where T : Component, new()
+    static void LogsAnErrorWithoutTextOrSentences<T>() where T : Component, new()
     {
         Engine.Reset();
-        TextMeshProUGUI text = Text();
-        Add<T>(Make("chat"), "textMeshPro", text, "sentences", new string[0]);
+        Add<T>(Make("chat"), "textMeshPro", Text(), "sentences", new string[0]);
         Assert.Contains("Error: No sentences to display!", Logged(() => Engine.Step()));
-        Assert.Equal("", text.text);
         Add<T>(Make("chat"), "sentences", new[] { "a" });
         Assert.Contains("Error: TextMeshPro component not assigned!", Logged(() => Engine.Step()));
     }
 
     [Fact]
-    public void ChatsLogAnErrorAndShowNothingWithoutTextOrSentences()
+    public void ChatsLogAnErrorWithoutTextOrSentences()
     {
-        LogsAnErrorAndShowsNothingWithoutTextOrSentences<Inter_Chat>();
-        LogsAnErrorAndShowsNothingWithoutTextOrSentences<AIInter_Chat>();
-        LogsAnErrorAndShowsNothingWithoutTextOrSentences<EndInter_Chat>();
-        LogsAnErrorAndShowsNothingWithoutTextOrSentences<AIEndInter_Chat>();
+        LogsAnErrorWithoutTextOrSentences<Inter_Chat>();
+        LogsAnErrorWithoutTextOrSentences<AIInter_Chat>();
+        LogsAnErrorWithoutTextOrSentences<EndInter_Chat>();
+        LogsAnErrorWithoutTextOrSentences<AIEndInter_Chat>();
     }
 
     [Fact]

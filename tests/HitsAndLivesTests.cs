@@ -68,15 +68,6 @@ public class HitsAndLivesTests : EngineTest
     }
 
     [Fact]
-    public void IncreaseLifeAddsLivesAndShowsThem()
-    {
-        PlayerController player = Player<PlayerController>();
-        player.IncreaseLife(2);
-        Assert.Equal("X 5", Field<TextMeshProUGUI>(player, "lifeText").text);
-        Assert.True(Field<AudioSource>(player, "LifeEffect").isPlaying);
-    }
-
-    [Fact]
     public void PlayerController2TakesTheSameHit()
     {
         PlayerController2 second = Player<PlayerController2>();

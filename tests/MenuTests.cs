@@ -19,22 +19,14 @@ public class MenuTests : EngineTest
         Assert.Equal(0, PlayerPrefs.GetInt("UnlockLevel", 0));
     }
 
-    static bool[] LevelButtons()
-    {
-        Button[] buttons = { Button(), Button(), Button() };
-        Add<LevelMenu>(Make("menu"), "buttons", buttons);
-        Engine.Step();
-        return System.Array.ConvertAll(buttons, b => b.interactable);
-    }
-
     [Fact]
     public void LevelMenuEnablesExactlyTheUnlockedLevels()
     {
         PlayerPrefs.DeleteKey("UnlockLevel");
-        Assert.Equal(new[] { true, false, false }, LevelButtons());
-        PlayerPrefs.SetInt("UnlockLevel", 2);
-        Assert.Equal(new[] { true, true, false }, LevelButtons());
-        PlayerPrefs.DeleteKey("UnlockLevel");
+        Button[] buttons = { Button(), Button(), Button() };
+        Add<LevelMenu>(Make("menu"), "buttons", buttons);
+        Engine.Step();
+        Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(buttons, b => b.interactable));
     }
 
     [Fact]

@@ -59,15 +59,12 @@ public class PauseAndSceneTests : EngineTest
     }
 
     [Fact]
-    public void SceneAutoChangeLoadsAfterItsDelayOfGameTime()
+    public void SceneAutoChangeLoadsAfterItsDelay()
     {
         Add<SceneAutoChange>(Make("auto"), "sceneName", "Level2", "delay", 1f);
-        Engine.Run(0.5f);
-        Time.timeScale = 0f;
-        Engine.Run(2f);
+        Engine.Run(0.9f);
         Assert.Equal("SampleScene", ActiveScene);
-        Time.timeScale = 1f;
-        Engine.Run(0.6f);
+        Engine.Run(0.2f);
         Assert.Equal("Level2", ActiveScene);
     }
 

@@ -14,8 +14,11 @@ public class PickupAndSavingTests : EngineTest
         Box(pickup, trigger: true);
         Add<Life>(pickup, "player1", first.gameObject, "player2", second.gameObject);
         Engine.Run(0.1f);
-        Assert.Equal("X 4", Field<TextMeshProUGUI>(first, "lifeText").text);
-        Assert.Equal("X 4", Field<TextMeshProUGUI>(second, "lifeText").text);
+        Assert.All(new MonoBehaviour[] { first, second }, player =>
+        {
+            Assert.Equal("X 4", Field<TextMeshProUGUI>(player, "lifeText").text);
+            Assert.True(Field<AudioSource>(player, "LifeEffect").isPlaying);
+        });
         Assert.True(pickup == null);
     }
 

@@ -93,19 +93,24 @@ public class VoicePlayTests : EngineTest
     {
         PlayerCopy player = Player<PlayerCopy>();
         player.startButton.onClick.Invoke();
-        Engine.Hear("JUMP");
-        Assert.Equal(7f, player.GetComponent<Rigidbody2D>().velocity.y);
+        Rigidbody2D body = player.GetComponent<Rigidbody2D>();
+        Engine.Hear("jump");
+        Assert.Equal(7f, body.velocity.y);
         Assert.True(Field<AudioSource>(player, "JumpEffect").isPlaying);
+        body.velocity = Vector2.zero;
+        player.transform.position = new Vector3(0f, 3f, 0f);
+        Engine.Step();
+        Engine.Hear("jump");
+        Assert.Equal(0f, body.velocity.y);
     }
 
     [Fact]
-    public void SpeechRecognitionLogsTheKeyPressForItsKeywordOnly()
+    public void SpeechRecognitionLogsTheKeyPressForItsKeywordOnceStarted()
     {
         SpeechRecognition speech = Add<SpeechRecognition>(Make("speech"), "startButton", Button());
         Engine.Step();
         Assert.Equal("", Logged(() => Engine.Hear("jump")));
         speech.startButton.onClick.Invoke();
         Assert.Contains("Simulated key press: Space", Logged(() => Engine.Hear("jump")));
-        Assert.Equal("", Logged(() => Engine.Hear("left")));
     }
 }

@@ -27,7 +27,8 @@ public static class Program
         lifeText.text = "X 3";
         GameObject player1 = Player<PlayerController>("Player", new Vector3(0f, 0f, 0f), lifeText, cooldownText, "start", "stop");
         Engine.SetField(player1.GetComponent<PlayerController>(), "startButton1", MakeButton("start1"));
-        GameObject player2 = Player<PlayerController2>("Player2", new Vector3(-2f, 0f, 0f), lifeText, cooldownText, "start2", "stop2");
+        TextMeshProUGUI lifeText2 = new GameObject("LifeText2").AddComponent<TextMeshProUGUI>();
+        GameObject player2 = Player<PlayerController2>("Player2", new Vector3(-2f, 0f, 0f), lifeText2, cooldownText, "start2", "stop2");
         player2.SetActive(false);
         foreach (MonoBehaviour controller in new MonoBehaviour[] { player1.GetComponent<PlayerController>(), player2.GetComponent<PlayerController2>() })
         {

@@ -121,10 +121,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -187,17 +183,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        public override string name
-        {
-            get => gameObject.name;
-            set => gameObject.name = value;
-        }
-
-        public string tag
-        {
-            get => gameObject.tag;
-            set => gameObject.tag = value;
-        }
+        public override string name => gameObject.name;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);

@@ -48,7 +48,6 @@ namespace UnityEngine
 
     public enum ForceMode2D
     {
-        Force,
         Impulse,
     }
 
@@ -57,9 +56,9 @@ namespace UnityEngine
         public Vector2 velocity { get; set; }
         public float mass { get; set; } = 1f;
 
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
+        public void AddForce(Vector2 force, ForceMode2D mode)
         {
-            velocity += force / mass * (mode == ForceMode2D.Impulse ? 1f : Time.deltaTime);
+            velocity += force / mass;
         }
     }
 

@@ -7,21 +7,17 @@ namespace UnityEngine.Windows.Speech
 {
     public enum ConfidenceLevel
     {
-        High,
         Medium,
         Low,
-        Rejected,
     }
 
     public struct PhraseRecognizedEventArgs
     {
         public readonly string text;
-        public readonly ConfidenceLevel confidence;
 
-        internal PhraseRecognizedEventArgs(string text, ConfidenceLevel confidence)
+        internal PhraseRecognizedEventArgs(string text)
         {
             this.text = text;
-            this.confidence = confidence;
         }
     }
 
@@ -31,12 +27,10 @@ namespace UnityEngine.Windows.Speech
 
         internal static readonly List<KeywordRecognizer> all = new List<KeywordRecognizer>();
         readonly string[] keywords;
-        readonly ConfidenceLevel confidence;
 
         public KeywordRecognizer(string[] keywords, ConfidenceLevel minimumConfidence)
         {
             this.keywords = (string[])keywords.Clone();
-            confidence = minimumConfidence;
             all.Add(this);
         }
 
@@ -59,7 +53,7 @@ namespace UnityEngine.Windows.Speech
             string keyword = Array.Find(keywords, k => string.Equals(k, phrase, StringComparison.OrdinalIgnoreCase));
             if (IsRunning && keyword != null)
             {
-                OnPhraseRecognized?.Invoke(new PhraseRecognizedEventArgs(keyword, confidence));
+                OnPhraseRecognized?.Invoke(new PhraseRecognizedEventArgs(keyword));
             }
         }
     }

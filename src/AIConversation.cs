@@ -31,7 +31,7 @@ public class AIConversation : MonoBehaviour
                 return;
             }
 
-            if (index < sentences.Length - 1)
+            if (index < sentences.Length)
             {
                 ShowNextSentence();
             }

@@ -14,6 +14,7 @@ public class AIInteractions2 : MonoBehaviour
     [SerializeField] private AudioSource IEffect;
     
     private bool isInRange = false;
+    private GameObject shownObject;
 
     void Update()
     {
@@ -42,13 +43,14 @@ public class AIInteractions2 : MonoBehaviour
             {
                 IEffect.Play();
                 activeObject.SetActive(true);
+                shownObject = activeObject;
                 isInRange = true;
                 
             }
         }
         else if (isInRange)
         {
-            activeObject.SetActive(false);
+            shownObject.SetActive(false);
             isInRange = false;
         }
     }

@@ -25,7 +25,7 @@ public class Conversation : MonoBehaviour
             
             if (!isLastSentence)
             {
-                if (index < sentences.Length - 1)
+                if (index < sentences.Length)
                 {
                     ShowNextSentence();
                 }

@@ -21,7 +21,7 @@ public class EndConversation : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.I))
         {
             ConversationEffect.Play();
-            if (index < sentences.Length - 1)
+            if (index < sentences.Length)
             {
                 ShowNextSentence();
             }

@@ -15,6 +15,7 @@ public class Interactions2 : MonoBehaviour
     /// frame.
     /// </summary>
     private bool isInRange = false;
+    private GameObject shownObject;
 
     void Update()
     {
@@ -23,8 +24,8 @@ public class Interactions2 : MonoBehaviour
             Debug.LogWarning("One or more objects are not assigned!");
             return;
         }
-        // Picked fresh every frame from object6's active state; both the show and the hide act on
-        // that frame's pick.
+        // Picked fresh every frame from object6's active state; the hide acts on the object that was
+        // shown.
         GameObject selectedObject;
         if (object6.activeSelf)
         {
@@ -43,12 +44,13 @@ public class Interactions2 : MonoBehaviour
             {
                 IEffect.Play();
                 selectedObject.SetActive(true);
+                shownObject = selectedObject;
                 isInRange = true;
             }
         }
         else if (isInRange)
         {
-            selectedObject.SetActive(false);
+            shownObject.SetActive(false);
             isInRange = false;
         }
     }

@@ -1,7 +1,7 @@
 /*
  * When it hits an Enemy- or Player-tagged collider, the rocket moves object1 to the impact point
- * and shows it, spawns rocketExplosionEffect there, and destroys itself. HideObject1 is scheduled
- * to hide object1 after delayBeforeHide seconds.
+ * and shows it, spawns rocketExplosionEffect there, and hides itself. HideObject1 is scheduled
+ * to hide object1 after delayBeforeHide seconds and then destroy the rocket.
  */
 using UnityEngine;
 
@@ -20,12 +20,13 @@ public class RocketSmoke : MonoBehaviour
             object1.transform.position = transform.position;
             Invoke("HideObject1", delayBeforeHide);
             Instantiate(rocketExplosionEffect, transform.position, Quaternion.identity);
-            Destroy(gameObject);
+            gameObject.SetActive(false);
         }
     }
 
     void HideObject1()
     {
         object1.SetActive(false);
+        Destroy(gameObject);
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Steps through story sentences on any key, playing ConversationEffect with every press. Start
- * shows sentence 0, and presses advance while index is below sentences.Length - 1. The press that
- * fails that test hides uiImage1 and shows uiImage2. Every later press hides uiImage2 and shows
+ * shows sentence 0, and presses advance while index is below sentences.Length. The press after the
+ * last sentence hides uiImage1 and shows uiImage2. Every later press hides uiImage2 and shows
  * uiImage1 without changing the text.
  */
 using UnityEngine;
@@ -32,7 +32,7 @@ public class StoryConversations : MonoBehaviour
             ConversationEffect.Play();
             if (!isLastSentence)
             {
-                if (index < sentences.Length - 1)
+                if (index < sentences.Length)
                 {
                     ShowNextSentence();
                 }

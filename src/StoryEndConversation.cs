@@ -1,6 +1,6 @@
 /*
  * Shows sentence 0 in Start, then one more sentence per key press, playing ConversationEffect each
- * time. It loads sceneToLoad on the press where index is no longer below sentences.Length - 1.
+ * time. It loads sceneToLoad on the press after the last sentence.
  * index always holds the position of the next sentence.
  */
 using UnityEngine;
@@ -24,7 +24,7 @@ public class StoryEndConversation : MonoBehaviour
         if (Input.anyKeyDown)
         {
             ConversationEffect.Play();
-            if (index < sentences.Length - 1)
+            if (index < sentences.Length)
             {
                 ShowNextSentence();
             }

@@ -3,6 +3,7 @@
  * rebuilds the whole string with each character wrapped in a voffset tag set by a sine of elapsed
  * time and character index.
  */
+using System.Globalization;
 using UnityEngine;
 using TMPro;
 
@@ -43,7 +44,7 @@ public class WaveText : MonoBehaviour
             float offset = Mathf.Sin((timeElapsed + i * waveSpeed) * Mathf.PI) * waveHeight;
 
             // Use <voffset> for both positive and negative vertical offsets
-            waveText += $"<voffset={offset}>{letter}</voffset>";
+            waveText += $"<voffset={offset.ToString(CultureInfo.InvariantCulture)}>{letter}</voffset>";
         }
 
         // Update the text mesh with the modified text

@@ -72,7 +72,7 @@ public class BossFightTests : EngineTest
     }
 
     [Fact]
-    public void RocketSmokeShowsObject1AndAnExplosionAtTheImpactAndDestroysItself()
+    public void RocketSmokeShowsObject1ForItsDelayAndAnExplosionAtTheImpact()
     {
         GameObject smoke = Make("smoke", active: false);
         GameObject rocket = Make("rocket", 4f);
@@ -83,10 +83,13 @@ public class BossFightTests : EngineTest
         Assert.False(smoke.activeSelf);
         Box(Make("enemy", 4.5f, 0f, "Enemy"));
         Engine.Step();
-        Assert.True(rocket == null);
+        Assert.False(rocket.activeSelf);
         Assert.True(smoke.activeSelf);
         Assert.Equal(4f, smoke.transform.position.x);
         Assert.Equal(4f, GameObject.FindGameObjectsWithTag("Explosion")[1].transform.position.x);
+        Engine.Run(1.5f);
+        Assert.False(smoke.activeSelf);
+        Assert.True(rocket == null);
     }
 
     [Fact]

@@ -20,7 +20,7 @@ public class DialogueTests : EngineTest
         return text;
     }
 
-    // The conversations stop before the last sentence: the press after "b" ends them.
+    // The press after the last sentence swaps the images; the next one swaps them back.
     static void SwapsImagesAtTheEnd<T>(Action press) where T : Component, new()
     {
         Engine.Reset();
@@ -33,10 +33,13 @@ public class DialogueTests : EngineTest
         Assert.Equal("b", text.text);
         Assert.True(sound.isPlaying);
         press();
+        Assert.Equal("c", text.text);
+        Assert.Equal(new[] { true, false }, Array.ConvertAll(images, i => i.activeSelf));
+        press();
         Assert.Equal(new[] { false, true }, Array.ConvertAll(images, i => i.activeSelf));
         press();
         Assert.Equal(new[] { true, false }, Array.ConvertAll(images, i => i.activeSelf));
-        Assert.Equal("b", text.text);
+        Assert.Equal("c", text.text);
     }
 
     [Fact]
@@ -47,16 +50,14 @@ public class DialogueTests : EngineTest
         SwapsImagesAtTheEnd<StoryConversations>(() => Press(KeyCode.Q));
     }
 
-    // The presses that reach the last sentence shown, then one more loads the scene.
-    static void LoadsTheSceneAfterTheLastSentence<T>(string last, int presses, Action press, params object[] fields) where T : Component, new()
+    // Two presses reach the last sentence, then one more loads the scene.
+    static void LoadsTheSceneAfterTheLastSentence<T>(Action press, params object[] fields) where T : Component, new()
     {
         Engine.Reset();
         TextMeshProUGUI text = Dialogue<T>(fields);
-        for (int i = 0; i < presses; i++)
-        {
-            press();
-        }
-        Assert.Equal(last, text.text);
+        press();
+        press();
+        Assert.Equal("c", text.text);
         Assert.Equal("SampleScene", Scene);
         press();
         Assert.Equal("Next", Scene);
@@ -65,10 +66,10 @@ public class DialogueTests : EngineTest
     [Fact]
     public void EndingDialoguesLoadTheirSceneAfterTheLastSentence()
     {
-        LoadsTheSceneAfterTheLastSentence<EndConversation>("b", 1, () => Press(KeyCode.I), "sceneToLoad", "Next", "ConversationEffect", Sound());
-        LoadsTheSceneAfterTheLastSentence<StoryEndConversation>("b", 1, () => Press(KeyCode.Space), "sceneToLoad", "Next", "ConversationEffect", Sound());
-        LoadsTheSceneAfterTheLastSentence<EndInter_Chat>("c", 2, () => Press(KeyCode.I), "sceneName", "Next", "uiImage", Make("panel"));
-        LoadsTheSceneAfterTheLastSentence<AIEndInter_Chat>("c", 2, () => Click(1), "sceneName", "Next", "uiImage", Make("panel"));
+        LoadsTheSceneAfterTheLastSentence<EndConversation>(() => Press(KeyCode.I), "sceneToLoad", "Next", "ConversationEffect", Sound());
+        LoadsTheSceneAfterTheLastSentence<StoryEndConversation>(() => Press(KeyCode.Space), "sceneToLoad", "Next", "ConversationEffect", Sound());
+        LoadsTheSceneAfterTheLastSentence<EndInter_Chat>(() => Press(KeyCode.I), "sceneName", "Next", "uiImage", Make("panel"));
+        LoadsTheSceneAfterTheLastSentence<AIEndInter_Chat>(() => Click(1), "sceneName", "Next", "uiImage", Make("panel"));
     }
 
     static void ClosesThePanelAndRewinds<T>(Action press) where T : Component, new()

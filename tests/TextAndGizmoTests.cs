@@ -1,3 +1,4 @@
+using System.Globalization;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -25,8 +26,18 @@ public class TextAndGizmoTests : EngineTest
         TextMeshProUGUI text = Text();
         text.text = "ab";
         Add<WaveText>(text.gameObject, "waveSpeed", 0.5f);
-        Engine.Step();
-        Assert.Matches("^<voffset=[^>]+>a</voffset><voffset=[^>]+>b</voffset>$", text.text);
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Engine.Step();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+        // The offsets keep a decimal point whatever the culture.
+        Assert.Matches(@"^<voffset=-?[\d.]+>a</voffset><voffset=-?[\d.]+>b</voffset>$", text.text);
         string first = text.text;
         Engine.Step();
         Assert.NotEqual(first, text.text);

@@ -50,6 +50,18 @@ public class HitsAndLivesTests : EngineTest
 
         Hit("Suriken", 0.5f);
         Assert.Equal("X 1", Field<TextMeshProUGUI>(player, "lifeText").text);
+
+        // A rocket with RocketSmoke still hides its smoke after the player's hit.
+        GameObject smoke = Make("smoke", active: false);
+        GameObject smokeRocket = Make("rocket", 0.5f, 0f, "Rocket");
+        Box(smokeRocket, trigger: true);
+        Add<RocketSmoke>(smokeRocket, "object1", smoke, "rocketExplosionEffect", Make("explosion"));
+        Box(smokeRocket);
+        Engine.Step();
+        Assert.True(smoke.activeSelf);
+        Engine.Run(1.5f);
+        Assert.False(smoke.activeSelf);
+        Assert.True(smokeRocket == null);
     }
 
     [Fact]

@@ -300,7 +300,11 @@ namespace Platformer
                     BloodEffect.Play();
                     Invoke("LoadLevelGame", 2f);
                 }
-                Destroy(other.gameObject);
+                // A rocket with RocketSmoke destroys itself once its smoke is hidden.
+                if (other.gameObject.GetComponent<RocketSmoke>() == null)
+                {
+                    Destroy(other.gameObject);
+                }
             }
             else if(other.gameObject.tag == "Suriken" )
             {

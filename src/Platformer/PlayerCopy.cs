@@ -255,8 +255,12 @@ namespace Platformer
                     BloodEffect.Play();
                     Invoke("LoadLevelGame", 2);
                 }
-                // The rocket is destroyed on every contact, whether or not a life was taken.
-                Destroy(other.gameObject);
+                // The rocket is destroyed on every contact, whether or not a life was taken; one with
+                // RocketSmoke destroys itself once its smoke is hidden.
+                if (other.gameObject.GetComponent<RocketSmoke>() == null)
+                {
+                    Destroy(other.gameObject);
+                }
             }
             else if (other.gameObject.tag == "Suriken")
             {

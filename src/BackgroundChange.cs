@@ -26,8 +26,7 @@ public class BackgroundChange : MonoBehaviour
     {
         foreach (GameObject image in imagesToToggle)
         {
-            bool isActive = image.activeSelf;
-            image.SetActive(!isActive);
+            image.SetActive(!image.activeSelf);
         }
     }
 }

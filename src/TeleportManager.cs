@@ -113,11 +113,8 @@ public class TeleportManager : MonoBehaviour
         // Randomize the exact X position on object6 (between minX and maxX)
         float randomX = Random.Range(minX, maxX);
 
-        // Keep Y position at a fixed value (fixedY)
-        float fixedYPosition = fixedY;
-
         // Set the new position for object6 with fixed Y and random X
-        Vector3 randomPosition = new Vector3(randomX, fixedYPosition, object6.transform.position.z);
+        Vector3 randomPosition = new Vector3(randomX, fixedY, object6.transform.position.z);
         // Only x and y are replaced; z keeps object6's own depth.
         object6.transform.position = randomPosition;
     }

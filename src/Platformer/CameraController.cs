@@ -54,8 +54,7 @@ namespace Platformer
 
                 // The lerp factor is damping * deltaTime, so with 1.5 and a 0.016 s frame the
                 // camera closes about 2.4% of the remaining gap each frame.
-                Vector3 currentPosition = Vector3.Lerp(transform.position, target, damping * Time.deltaTime);
-                transform.position = currentPosition;
+                transform.position = Vector3.Lerp(transform.position, target, damping * Time.deltaTime);
             }
         }
 

@@ -56,8 +56,7 @@ namespace Platformer
 
                 // A factor of damping * deltaTime moves a fixed fraction of the remaining distance
                 // each frame, so the camera slows as it nears the target.
-                Vector3 currentPosition = Vector3.Lerp(transform.position, target, damping * Time.deltaTime);
-                transform.position = currentPosition;
+                transform.position = Vector3.Lerp(transform.position, target, damping * Time.deltaTime);
             }
         }
 

@@ -18,20 +18,20 @@ public class Gun : MonoBehaviour
 
     void Update()
     {
-        if (!isClownSpawned && IsObject1AtObject2Location())
+        if (!isClownSpawned && IsClownAtObject2Location())
         {
             RocketSound.Play();
             Instantiate(object3Prefab, spawnLocation.position, spawnLocation.rotation);
             isClownSpawned = true;
         }
 
-        if (isClownSpawned && !IsObject1AtObject2Location())
+        if (isClownSpawned && !IsClownAtObject2Location())
         {
             isClownSpawned = false;
         }
     }
 
-    bool IsObject1AtObject2Location()
+    bool IsClownAtObject2Location()
     {
         GameObject[] clowns = GameObject.FindGameObjectsWithTag(clownTag);
         

@@ -214,7 +214,7 @@ namespace Platformer
                         if (life == 0)
                         {
                             Instantiate(deathPlayer, transform.position, Quaternion.identity);
-                            this.gameObject.SetActive(false);
+                            gameObject.SetActive(false);
                             BloodEffect.Play();
                             Invoke("LoadLevelGame", 2);
                         }
@@ -251,7 +251,7 @@ namespace Platformer
                 if (life == 0)
                 {
                     Instantiate(deathPlayer, transform.position, Quaternion.identity);
-                    this.gameObject.SetActive(false);
+                    gameObject.SetActive(false);
                     BloodEffect.Play();
                     Invoke("LoadLevelGame", 2);
                 }
@@ -282,7 +282,7 @@ namespace Platformer
                 if (life == 0)
                 {
                     Instantiate(deathPlayer, transform.position, Quaternion.identity);
-                    this.gameObject.SetActive(false);
+                    gameObject.SetActive(false);
                     BloodEffect.Play();
                     Invoke("LoadLevelGame", 2);
                 }
